@@ -1,0 +1,18 @@
+using FennoVex.Revit.Extentions.InsertElements.Grouping;
+using System.Collections.Generic;
+
+namespace FennoVex.Revit.Extentions.InsertElements.VirtualGrid
+{
+    /// <summary>
+    /// Implements the virtual-grid IGroupingManager by delegating to the shared RvtGroup logic,
+    /// keeping no state of its own.
+    /// </summary>
+    public class VirtualGridGroupingManager : FennoVex.Revit.Extentions.InsertElements.VirtualGrid.Grouping.IGroupingManager
+    {
+        public List<Autodesk.Revit.DB.FamilyInstance> GetGroupElementsVG(Autodesk.Revit.DB.Mechanical.Space space, string groupID)
+        {
+            // Results and empty or null handling come entirely from RvtGroup.GetGroupElementsVG.
+            return RvtGroup.GetGroupElementsVG(space, groupID);
+        }
+    }
+}
