@@ -4,7 +4,6 @@ using System.IO;
 using Ac.Products;
 using Ac.Gui.Controls;
 using FennoVex.Utilities.SerializationUtils;
-using FennoVex.Utilities.Reporting;
 using FennoVex.Converters;
 using FennoVex.Utilities.Properties;
 
@@ -809,6 +808,7 @@ namespace FennoVex.Utilities.AppDomainUtils
 
         public static void RemoveLibraryPath(Autodesk.Revit.UI.UIControlledApplication application, string displayName, string libraryPath)
         {
+            RemoveFromLibraryPath(application, displayName);
         }
 
         /// <summary>

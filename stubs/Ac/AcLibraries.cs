@@ -1,0 +1,39 @@
+// Stand-in for the maker's Ac libraries, which are not served: a product component with its
+// key/value parameters, a link launcher that hands the link to the system's handler, and the
+// progress bar's cancel-button switch.
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace Ac.Products
+{
+    public class Parameter
+    {
+        public string Key { get; set; }
+        public string Value { get; set; }
+    }
+
+    public class Component
+    {
+        public List<Parameter> Parameters { get; set; } = new List<Parameter>();
+    }
+}
+
+namespace Ac.Gui.Controls
+{
+    public static class HttpLinkLauncher
+    {
+        public static void OpenLink(string link)
+        {
+            Process.Start(new ProcessStartInfo(link) { UseShellExecute = true });
+        }
+    }
+}
+
+namespace Ac.ProgressBar
+{
+    public static class Progress
+    {
+        public static bool CancelButtonVisible { get; private set; } = true;
+        public static void HideCancelButton() { CancelButtonVisible = false; }
+    }
+}
