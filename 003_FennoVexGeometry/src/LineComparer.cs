@@ -15,9 +15,9 @@ namespace FennoVex.Geometry
             {
                 XYZ ep1 = CurveUtils.GetEndPoint(obj, 0);
                 XYZ ep2 = CurveUtils.GetEndPoint(obj, 1);
-                // Hash comes from the text of both end points in order, so a reversed line hashes
-                // differently even if AreLinesEqual calls it equal.
-                return (ep1.ToString() + ep2.ToString()).GetHashCode();
+                // Hash comes from the text of both end points in either order, so a reversed line
+                // hashes the same, as AreLinesEqual calls it equal.
+                return ep1.ToString().GetHashCode() ^ ep2.ToString().GetHashCode();
             }
             catch { }
             // If reading an end point throws, the line's own hash is used instead.
