@@ -61,7 +61,7 @@ namespace FennoVex.Revit.Extentions.Licencing {
 
 
     public static void ReleaseNetworkLicense(){
-      
+      global::FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.Hellper.ReleaseNetworkLicenseNL();
     }
 
 

@@ -1,0 +1,9 @@
+namespace FennoVex.Revit.Extentions.InsertElements.VirtualGrid
+{
+    public enum VirtualGridType
+    {
+        Supply,
+        Return,
+        Sprinkler
+    }
+}
