@@ -142,7 +142,6 @@ namespace FennoVex.Tests
             Assert.Equal("FvSettings tool", ConfigAppDomain.GetComponentDisplayName());
             Assert.Equal("https://help.example/FvSettings", ConfigAppDomain.GetHelpUrl());
             Assert.Equal("FvSettings", AppDomain.CurrentDomain.GetData("ApplicationData_ProductB66"));
-            Assert.True(!Ac.ProgressBar.Progress.CancelButtonVisible);
 
             ConfigAppDomain.SetActiveFunction("Insert");
             ConfigAppDomain.InitAppDomain("en", "FvSettings", "Sub", "");

@@ -36,7 +36,7 @@ namespace Autodesk.Revit.DB
     public class Parameter
     {
         private readonly string _value;
-        public Parameter(string definitionName, string value) { DefinitionName = definitionName; _value = value; }
+        internal Parameter(string definitionName, string value) { DefinitionName = definitionName; _value = value; }
         internal string DefinitionName { get; }
         public string AsString() => _value;
     }

@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB
 
     public enum FailureProcessingResult { Continue, ProceedWithRollBack, ProceedWithCommit, WaitForUserInput }
 
-    public enum FailureResolutionType { Invalid, Default, DetachElements, DeleteElements, SkipElements, MoveElements, FixElements, UnlockConstraints, SetValue, SaveDocument, ShowElements, Others }
+    public enum FailureResolutionType { Invalid, Default, DeleteElements, SkipElements }
 
     public class FailureDefinitionId
     {

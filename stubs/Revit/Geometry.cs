@@ -45,12 +45,7 @@ namespace Autodesk.Revit.DB
     {
         private Line(XYZ start, XYZ end) : base(start, end) { }
 
-        public static Line CreateBound(XYZ endpoint1, XYZ endpoint2)
-        {
-            if (endpoint1.IsAlmostEqualTo(endpoint2))
-                throw new ArgumentException("The end points are too close to each other.");
-            return new Line(endpoint1, endpoint2);
-        }
+        public static Line CreateBound(XYZ endpoint1, XYZ endpoint2) => new Line(endpoint1, endpoint2);
     }
 
     public class CurveArray : IEnumerable
@@ -58,7 +53,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Curve> _curves = new List<Curve>();
         public int Size => _curves.Count;
         public void Append(Curve curve) => _curves.Add(curve);
-        public Curve get_Item(int index) => _curves[index];
         public IEnumerator GetEnumerator() => _curves.GetEnumerator();
     }
 
@@ -107,7 +101,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Face> _faces;
         internal FaceArray(IEnumerable<Face> faces) { _faces = faces.ToList(); }
-        public int Size => _faces.Count;
         public IEnumerator GetEnumerator() => _faces.GetEnumerator();
     }
 
