@@ -13,13 +13,10 @@ namespace FennoVex.Geometry
         public static CurveArray CalculateProfileFromFace(PlanarFace face)
         {
             CurveArray profile = new CurveArray();
-            CurveLoop outerLoop = face.GetEdgesAsCurveLoops().FirstOrDefault(loop => loop.IsCounterclockwise(face.FaceNormal));
-            if (outerLoop != null)
+            CurveLoop outerLoop = face.GetEdgesAsCurveLoops().First(loop => loop.IsCounterclockwise(face.FaceNormal));
+            foreach (Curve curve in outerLoop)
             {
-                foreach (Curve curve in outerLoop)
-                {
-                    profile.Append(curve);
-                }
+                profile.Append(curve);
             }
             return profile;
         }

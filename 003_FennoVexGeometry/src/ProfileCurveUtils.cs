@@ -28,7 +28,7 @@ namespace FennoVex.Geometry
             XYZ unit = direction.Normalize();
             List<double> positions = curves.SelectMany(c => new[] { c.GetEndPoint(0), c.GetEndPoint(1) })
                 .Select(p => p.DotProduct(unit)).ToList();
-            return positions.Count == 0 ? 0 : positions.Max() - positions.Min();
+            return positions.Max() - positions.Min();
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the maker's Ac libraries, which are not served: a product component with its
 // key/value parameters, a link launcher that hands the link to the system's handler, and the
-// progress bar's cancel-button switch.
+// progress bar's cancel-button switch, which has nothing to hide here.
 using System.Collections.Generic;
 using System.Diagnostics;
 
@@ -33,7 +33,7 @@ namespace Ac.ProgressBar
 {
     public static class Progress
     {
-        public static bool CancelButtonVisible { get; private set; } = true;
-        public static void HideCancelButton() { CancelButtonVisible = false; }
+        // There is no progress bar here, so there is no button to hide.
+        public static void HideCancelButton() { }
     }
 }

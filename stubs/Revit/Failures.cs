@@ -12,9 +12,9 @@ namespace Autodesk.Revit.DB
         FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor);
     }
 
-    public enum FailureProcessingResult { Continue, ProceedWithRollBack, ProceedWithCommit, WaitForUserInput }
+    public enum FailureProcessingResult { Continue, ProceedWithRollBack }
 
-    public enum FailureResolutionType { Invalid, Default, DeleteElements, SkipElements }
+    public enum FailureResolutionType { Default, DeleteElements, SkipElements }
 
     public class FailureDefinitionId
     {

@@ -21,7 +21,7 @@ namespace Autodesk.Revit.UI
             new Autodesk.Revit.ApplicationServices.ControlledApplication();
     }
 
-    public enum TaskDialogResult { None, Ok, Cancel, Close }
+    public enum TaskDialogResult { Close }
 
     public static class TaskDialog
     {

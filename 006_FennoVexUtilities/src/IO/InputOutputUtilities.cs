@@ -14,13 +14,9 @@ namespace FennoVex.Utilities
             Directory.CreateDirectory(path);
         }
 
-        /// <summary>
-        /// Deleting a file that is not there does nothing.
-        /// </summary>
         public static void DeleteFile(string path)
         {
-            if (File.Exists(path))
-                File.Delete(path);
+            File.Delete(path);
         }
     }
 }

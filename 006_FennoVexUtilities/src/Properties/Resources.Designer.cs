@@ -8,8 +8,14 @@ namespace FennoVex.Utilities.Properties
         private static readonly global::System.Resources.ResourceManager resourceMan =
             new global::System.Resources.ResourceManager("FennoVex.Utilities.Properties.Resources", typeof(Resources).Assembly);
 
-        internal static string ApplicationData_ProductB66 => resourceMan.GetString("ApplicationData_ProductB66");
+        internal static string ApplicationData_ProductB66
+        {
+            get { return resourceMan.GetString("ApplicationData_ProductB66"); }
+        }
 
-        internal static string ApplicationData_SubProductB66 => resourceMan.GetString("ApplicationData_SubProductB66");
+        internal static string ApplicationData_SubProductB66
+        {
+            get { return resourceMan.GetString("ApplicationData_SubProductB66"); }
+        }
     }
 }

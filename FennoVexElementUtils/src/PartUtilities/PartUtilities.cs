@@ -17,7 +17,7 @@ namespace FennoVex.ElementUtils.PartUtilities
                 {
                     foreach (Face face in solid.Faces)
                     {
-                        if (face is PlanarFace planarFace && planarFace.FaceNormal.Normalize().IsAlmostEqualTo(direction))
+                        if (face is PlanarFace planarFace && planarFace.FaceNormal.IsAlmostEqualTo(direction))
                             return planarFace;
                     }
                 }

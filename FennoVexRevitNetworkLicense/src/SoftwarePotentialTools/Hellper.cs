@@ -10,8 +10,10 @@ namespace FennoVex.Revit.NetworkLicense.SoftwarePotentialTools
     /// </summary>
     public static class Hellper
     {
-        public static string SharedLicenseStorageFolder =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "FennoVex", "NetworkLicense");
+        public static string SharedLicenseStorageFolder
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "FennoVex", "NetworkLicense"); }
+        }
 
         public static void InitializeSharedLicenseStorageNL()
         {

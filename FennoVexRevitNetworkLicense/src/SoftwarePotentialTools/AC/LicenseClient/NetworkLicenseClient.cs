@@ -9,11 +9,14 @@ namespace FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.AC.LicenseClient
     /// </summary>
     public static class NetworkLicenseClient
     {
-        public const string ProductName = "FennoVex Revit Extentions";
+        private const string ProductName = "FennoVex Revit Extentions";
         private const string DefaultServerAddress = "localhost";
         private static string _heldLicenseId;
 
-        private static string ServerAddressFile => Path.Combine(Hellper.SharedLicenseStorageFolder, "LicenseServer.txt");
+        private static string ServerAddressFile
+        {
+            get { return Path.Combine(Hellper.SharedLicenseStorageFolder, "LicenseServer.txt"); }
+        }
 
         /// <summary>
         /// The saved address, or localhost while none is saved.
@@ -31,11 +34,6 @@ namespace FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.AC.LicenseClient
         public static bool CheckOut(out string message)
         {
             Hellper.VerifyStoresInitializedNL();
-            if (_heldLicenseId != null)
-            {
-                message = "A licence is already held.";
-                return true;
-            }
             LicenseAnswer answer = LicenseServer.RequestLicense(ServerAddress, ProductName);
             message = answer.Message;
             if (answer.Granted)
