@@ -660,8 +660,8 @@ namespace FennoVex.Utilities.AppDomainUtils
         {
             try
             {
-                // Any error while building the path or deserializing returns null, the same as a
-                // missing file.
+                // With catchExceptions any error while building the path or deserializing returns
+                // null, the same as a missing file; without it the error reaches the caller.
                 string PathApplicationData = GetFileName(sFileName, false);
                 if (File.Exists(PathApplicationData))
                 {
@@ -672,7 +672,7 @@ namespace FennoVex.Utilities.AppDomainUtils
                     return null;
                 }
             }
-            catch (Exception )
+            catch (Exception ) when (catchExceptions)
             { return null; }
         }
 

@@ -211,7 +211,7 @@ namespace FennoVex.Utilities.AppDomainUtils
             {
                 // Any failure to open the link is swallowed.
                 string url = GetHelpUrl("");
-                if(url != null)
+                if(!string.IsNullOrEmpty(url))
                 Ac.Gui.Controls.HttpLinkLauncher.OpenLink(url);
             }
             catch (Exception )
