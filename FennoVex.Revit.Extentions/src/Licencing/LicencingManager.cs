@@ -44,7 +44,7 @@ namespace FennoVex.Revit.Extentions.Licencing {
     /// Licensing messages routed through here always use the warning icon.
     /// </summary>
     public static void ShowMSG(String message) {
-      MessageBoxUtilities.ShowMessage1(message, MessageBoxIcon.Warning, true, false);
+      MessageBoxUtilities.ShowMessage(message, MessageBoxIcon.Warning, true, false);
     }
 
 

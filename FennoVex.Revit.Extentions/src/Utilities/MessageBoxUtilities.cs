@@ -9,7 +9,7 @@ namespace FennoVex.Revit.Extentions.Utilities
         /// Shows the message with an OK button, captioned with the component's display name. The
         /// help button opens the help address.
         /// </summary>
-        public static void ShowMessage1(string message, MessageBoxIcon icon, bool topMost, bool displayHelpButton)
+        public static void ShowMessage(string message, MessageBoxIcon icon, bool topMost, bool displayHelpButton)
         {
             string caption = ConfigAppDomain.GetComponentDisplayName();
             using (Form owner = new Form { TopMost = topMost })

@@ -572,9 +572,9 @@ namespace FennoVex.Utilities.AppDomainUtils
             // GetFileName uses.
             string dir = Path.Combine(Resources.ApplicationData_ProductB66, Resources.ApplicationData_SubProductB66);
 
-            string dir1 = Path.Combine(dirAppData, dir);
-            string fileForTesting = dir1 + @"\test_Permissions.txt";
-            if (Directory.Exists(dir1))
+            string dirApplicationData = Path.Combine(dirAppData, dir);
+            string fileForTesting = dirApplicationData + @"\test_Permissions.txt";
+            if (Directory.Exists(dirApplicationData))
             {
                 try
                 {

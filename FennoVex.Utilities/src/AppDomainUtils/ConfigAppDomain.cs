@@ -258,9 +258,9 @@ namespace FennoVex.Utilities.AppDomainUtils
                 {
                     if (!string.IsNullOrWhiteSpace(p.Value))
                     {
-                        string addInId = GetValue(p.Value + "HelpUrl", "");
-                        if (!string.IsNullOrWhiteSpace(addInId))
-                            return addInId;
+                        string helpUrl = GetValue(p.Value + "HelpUrl", "");
+                        if (!string.IsNullOrWhiteSpace(helpUrl))
+                            return helpUrl;
                     }
                 }
             }
