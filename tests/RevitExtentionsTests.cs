@@ -33,11 +33,11 @@ namespace FennoVex.Tests
             var swallower = new CantReplaceWarningSwallower();
 
             Assert.Equal(FailureProcessingResult.Continue, swallower.PreprocessFailures(
-                new FailuresAccessor("Insert").AddMessage(other, FailureResolutionType.DeleteElements, FailureResolutionType.Default)));
+                new FailuresAccessor().AddMessage(other, FailureResolutionType.DeleteElements, FailureResolutionType.Default)));
             Assert.Equal(FailureProcessingResult.ProceedWithRollBack, swallower.PreprocessFailures(
-                new FailuresAccessor("Insert").AddMessage(other, FailureResolutionType.Default, FailureResolutionType.DeleteElements, FailureResolutionType.SkipElements)));
+                new FailuresAccessor().AddMessage(other, FailureResolutionType.Default, FailureResolutionType.DeleteElements, FailureResolutionType.SkipElements)));
             Assert.Equal(FailureProcessingResult.ProceedWithRollBack, swallower.PreprocessFailures(
-                new FailuresAccessor("Insert").AddMessage(other).AddMessage(new FailureMessageAccessor(BuiltInFailures.FamilyFailures.CannotMakeTypeCB))));
+                new FailuresAccessor().AddMessage(other).AddMessage(new FailureMessageAccessor(BuiltInFailures.FamilyFailures.CannotMakeTypeCB))));
         }
 
         [Fact]

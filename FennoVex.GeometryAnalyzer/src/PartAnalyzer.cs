@@ -44,9 +44,7 @@ namespace FennoVex.GeometryAnalyzer.Analyzers
         {
             PlanarFace face = PartUtilities.GetPartFrontFace(fv.Normal, part);
 
-            CurveArray outerFaceLoop = BaseProfileManager.CalculateProfileFromFace(face);
-
-            return outerFaceLoop;
+            return BaseProfileManager.CalculateProfileFromFace(face);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Revit API's failure processing (Autodesk.Revit.DB): the failures posted while a
-// transaction commits, with only the members the project calls. The FailuresAccessor constructor
-// and AddMessage are the stand-in's plain way to post messages and the resolutions tried on them.
+// transaction commits, with only the members the project calls. AddMessage is the stand-in's plain
+// way to post messages and the resolutions tried on them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,11 +43,8 @@ namespace Autodesk.Revit.DB
 
     public class FailuresAccessor
     {
-        private readonly string _transactionName;
         private readonly Dictionary<FailureMessageAccessor, List<FailureResolutionType>> _messages =
             new Dictionary<FailureMessageAccessor, List<FailureResolutionType>>();
-
-        public FailuresAccessor(string transactionName) { _transactionName = transactionName; }
 
         public FailuresAccessor AddMessage(FailureMessageAccessor message, params FailureResolutionType[] attempted)
         {
@@ -56,7 +53,6 @@ namespace Autodesk.Revit.DB
         }
 
         public IList<FailureMessageAccessor> GetFailureMessages() => _messages.Keys.ToList();
-        public string GetTransactionName() => _transactionName;
         public IList<FailureResolutionType> GetAttemptedResolutionTypes(FailureMessageAccessor failure) => _messages[failure].ToList();
     }
 }

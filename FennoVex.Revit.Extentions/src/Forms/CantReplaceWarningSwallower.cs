@@ -13,12 +13,8 @@ namespace FennoVex.Revit.Extentions.Forms
 	{
 		public FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor)
 		{
-			// Neither list is used below.
-			List<FailureResolutionType> failureResolutionTypes = new List<FailureResolutionType>();
-			List<FailureMessageAccessor> failureMessageAccessors = new List<FailureMessageAccessor>();
-			var failureMessageAccessors1 = failuresAccessor.GetFailureMessages();
-			var transactionName = failuresAccessor.GetTransactionName();
-			foreach (var failureMessageAccessor in failureMessageAccessors1)
+			var failureMessageAccessors = failuresAccessor.GetFailureMessages();
+			foreach (var failureMessageAccessor in failureMessageAccessors)
 			{
 				// Counts the resolution types already tried for this message. At three or more,
 				// the transaction is abandoned.

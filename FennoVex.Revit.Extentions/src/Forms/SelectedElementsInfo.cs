@@ -10,7 +10,7 @@ namespace FennoVex.Revit.Extentions.Forms
     {
         private ElementId _id;
         private XYZ _insertionPoint;
-        private Autodesk.Revit.DB.Element _host;
+        private Element _host;
         private XYZ _facingOrientation;
         private XYZ _handOrientation;
         private double _rotation;

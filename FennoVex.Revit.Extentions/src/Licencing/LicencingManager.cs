@@ -16,20 +16,19 @@ namespace FennoVex.Revit.Extentions.Licencing {
     /// </summary>
     public static Boolean? ShowNetworkLicenceConfigurationDialog() {
       ConfigurationDialog cfg = new ConfigurationDialog();
-      var res = cfg.ShowDialog();
-      return res;
+      return cfg.ShowDialog();
     }
 
 
 
     public static void CheckInitalized() {
-      global::FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.Hellper.VerifyStoresInitializedNL();
+      Hellper.VerifyStoresInitializedNL();
     }
 
 
 
     public static void InitalizeSharedStorage() {
-      global::FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.Hellper.InitializeSharedLicenseStorageNL();
+      Hellper.InitializeSharedLicenseStorageNL();
     }
 
 
@@ -54,14 +53,14 @@ namespace FennoVex.Revit.Extentions.Licencing {
     /// warning box.
     /// </summary>
     public static void LaunchProtectedTool(Action startMethod) {
-      global::FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.Hellper.LaunchProtectedToolNL(startMethod, ShowMSG);
+      Hellper.LaunchProtectedToolNL(startMethod, ShowMSG);
     }
 
 
 
 
     public static void ReleaseNetworkLicense(){
-      global::FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.Hellper.ReleaseNetworkLicenseNL();
+      Hellper.ReleaseNetworkLicenseNL();
     }
 
 
@@ -71,7 +70,7 @@ namespace FennoVex.Revit.Extentions.Licencing {
     /// messages from the helper go through ShowMSG.
     /// </summary>
     public static bool LaunchProtectedToolFunction(Func<bool> startMethod) {
-      return global::FennoVex.Revit.NetworkLicense.SoftwarePotentialTools.Hellper.LaunchProtectedToolNL(startMethod, ShowMSG);
+      return Hellper.LaunchProtectedToolNL(startMethod, ShowMSG);
 
     }
   }

@@ -103,9 +103,8 @@ namespace FennoVex.Utilities.AppDomainUtils
             string dirAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductB66 = Resources.ApplicationData_ProductB66;
             string valueProductB66 = ConfigAppDomain.GetValue("ApplicationData_ProductB66", ProductB66);
-            string subProductFolder = toolName;
 
-            string dirApplicationData = Path.Combine(valueProductB66, subProductFolder);
+            string dirApplicationData = Path.Combine(valueProductB66, toolName);
 
             dirApplicationData = Path.Combine(dirAppData, dirApplicationData);
             if (createIfNotExist && !InputOutputUtilities.DirectoryExists(dirApplicationData))
@@ -269,15 +268,13 @@ namespace FennoVex.Utilities.AppDomainUtils
         public static string GetFileNameInFolder(string FileName, string Folder, FileExistsAction fileExistsAction)
         {
 
-            // Get folder
-            string dirApplicationData = Folder;
             // An empty Folder is skipped here, so no directory is created for it.
-            if (!Directory.Exists(dirApplicationData) && !string.IsNullOrEmpty(dirApplicationData))
+            if (!Directory.Exists(Folder) && !string.IsNullOrEmpty(Folder))
             {
-                Directory.CreateDirectory(dirApplicationData);
+                Directory.CreateDirectory(Folder);
             }
 
-            string path = dirApplicationData + @"\" + FileName;
+            string path = Folder + @"\" + FileName;
             if (System.IO.File.Exists(path))
             {
                 switch (fileExistsAction)
@@ -293,7 +290,7 @@ namespace FennoVex.Utilities.AppDomainUtils
                             do
                             {
                                 string s = Path.GetFileNameWithoutExtension(FileName) + i + Path.GetExtension(FileName);
-                                path = Path.Combine(dirApplicationData, s);
+                                path = Path.Combine(Folder, s);
                                 i++;
                             } while (System.IO.File.Exists(path));
                         }
@@ -304,7 +301,7 @@ namespace FennoVex.Utilities.AppDomainUtils
                             do
                             {
                                 string s = Path.GetFileNameWithoutExtension(FileName) + i + Path.GetExtension(FileName);
-                                path = Path.Combine(dirApplicationData, s);
+                                path = Path.Combine(Folder, s);
                                 i++;
                             } while (System.IO.File.Exists(path)) ;
                         }
@@ -321,8 +318,7 @@ namespace FennoVex.Utilities.AppDomainUtils
         public static string GetToolNameFolderName()
         {
             string ProductB66 = Resources.ApplicationData_ProductB66;
-            string name = ConfigAppDomain.GetValue("ApplicationData_ProductB66", ProductB66);
-            return name;
+            return ConfigAppDomain.GetValue("ApplicationData_ProductB66", ProductB66);
         }
 
         public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction)
@@ -361,8 +357,7 @@ namespace FennoVex.Utilities.AppDomainUtils
             string dirApplicationData = Path.Combine(dirAppData, valueProductB66);
 
             // Get folder
-            string dirApplicationDataF = dirApplicationData;
-            if (!Directory.Exists(dirApplicationDataF))
+            if (!Directory.Exists(dirApplicationData))
             {
                 // A configured product value may itself contain backslashes, so each of its levels
                 // is created.
@@ -378,7 +373,7 @@ namespace FennoVex.Utilities.AppDomainUtils
                 }
             }
 
-            string path = dirApplicationDataF + @"\" + FileName;
+            string path = dirApplicationData + @"\" + FileName;
             if (System.IO.File.Exists(path))
             {
                 switch (fileExistsAction)
@@ -509,9 +504,7 @@ namespace FennoVex.Utilities.AppDomainUtils
         {
             string subfolder = Path.Combine(productFolder, subProductFolder);
 
-            string PathApplicationData = GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), subfolder), sFileName, FileExistsAction.None);
-
-            return PathApplicationData;
+            return GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), subfolder), sFileName, FileExistsAction.None);
         }
 
         /// <summary>
@@ -521,8 +514,6 @@ namespace FennoVex.Utilities.AppDomainUtils
         public static string GetFullPath(string folder, string FileName, FileExistsAction fileExistsAction)
         {
 
-            string dirApplicationData = folder;
-            
             string path = folder + @"\" + FileName;
             if (System.IO.File.Exists(path))
             {
@@ -539,7 +530,7 @@ namespace FennoVex.Utilities.AppDomainUtils
                             do
                             {
                                 string s = Path.GetFileNameWithoutExtension(FileName) + i + Path.GetExtension(FileName);
-                                path = Path.Combine(dirApplicationData, s);
+                                path = Path.Combine(folder, s);
                                 i++;
                             } while (System.IO.File.Exists(path)) ;
                         }
@@ -550,7 +541,7 @@ namespace FennoVex.Utilities.AppDomainUtils
                             do
                             {
                                 string s = Path.GetFileNameWithoutExtension(FileName) + i + Path.GetExtension(FileName);
-                                path = Path.Combine(dirApplicationData, s);
+                                path = Path.Combine(folder, s);
                                 i++;
                             } while (System.IO.File.Exists(path)) ;
                         }
@@ -693,8 +684,7 @@ namespace FennoVex.Utilities.AppDomainUtils
 
         public static string GetFilePath(string sFileName)
         {
-            string PathApplicationData = GetFileName(sFileName, false);
-            return PathApplicationData;
+            return GetFileName(sFileName, false);
         }
 
         /// <summary>
@@ -729,8 +719,7 @@ namespace FennoVex.Utilities.AppDomainUtils
         {
             string subfolder = Path.Combine(productFolder, subProductFolder);
 
-            string fullPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), subfolder);
-            return fullPath;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), subfolder);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace FennoVex.Utilities.AppDomainUtils
         public static string GetComponentLibaryPathToMetricOrImperial()
         {
             // Return defined Metric or Imperal if exist
-            return GetValue("PelreLiaRevitBidExtentionsB66.LibraryPathFull", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.LibraryPathFull", "");
 
         }
 
@@ -37,7 +37,7 @@ namespace FennoVex.Utilities.AppDomainUtils
 
         public static string GetComponentLibaryPath()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB66.LibraryPath", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.LibraryPath", "");
 
         }
 
@@ -59,7 +59,7 @@ namespace FennoVex.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("FennoVex.Domain.LibraryPath", "").ToString();
+                return GetValue("FennoVex.Domain.LibraryPath", "");
 
             }
             catch { }
@@ -73,7 +73,7 @@ namespace FennoVex.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("Ac.Domain.DataFolderPath", "").ToString();
+                return GetValue("Ac.Domain.DataFolderPath", "");
 
             }
             catch { }
@@ -167,7 +167,7 @@ namespace FennoVex.Utilities.AppDomainUtils
 
         public static string GetComponentDisplayName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB66.ComponentDisplayName", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.ComponentDisplayName", "");
         }
 
         public static void SetActiveFunction(string value)
@@ -176,13 +176,13 @@ namespace FennoVex.Utilities.AppDomainUtils
         }
         public static string GetActiveFunction()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB66.ActiveFunction", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.ActiveFunction", "");
         }
 
         public static string GetComponentName()
         {
             // Defaults to "tools4revit" when no component name is stored.
-            return GetValue("PelreLiaRevitBidExtentionsB66.ComponentName", "tools4revit").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.ComponentName", "tools4revit");
         }
 
         public static void SetDisplayVersion(string displayVersion)
@@ -192,7 +192,7 @@ namespace FennoVex.Utilities.AppDomainUtils
 
         public static string GetDisplayVersion()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB66.DisplayVersion", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.DisplayVersion", "");
         }
 
         public static void SetComponentProgramDataForlder(string programDataForlder)
@@ -202,7 +202,7 @@ namespace FennoVex.Utilities.AppDomainUtils
 
         public static string GetComponentProgramDataForlder()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB66.ProgramDataForlder", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB66.ProgramDataForlder", "");
         }
 
         public static void ShowHelp()
